@@ -91,11 +91,11 @@ public class Aerow_Direction : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("mode") == 4)
         {
-            this.gameObject.transform.LookAt(Targets4[current_Chk_point].transform.position);
-            if (Vector3.Distance(this.gameObject.transform.position, Targets4[current_Chk_point].transform.position) < 8f)
+            this.gameObject.transform.LookAt(Targets5[current_Chk_point].transform.position);
+            if (Vector3.Distance(this.gameObject.transform.position, Targets5[current_Chk_point].transform.position) < 8f)
             {
                 current_Chk_point++;
-                if (current_Chk_point == Targets4.Length)
+                if (current_Chk_point == Targets5.Length)
                 {
                     current_Chk_point--;
                 }
@@ -105,11 +105,11 @@ public class Aerow_Direction : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("mode") == 5)
         {
-            this.gameObject.transform.LookAt(Targets5[current_Chk_point].transform.position);
-            if (Vector3.Distance(this.gameObject.transform.position, Targets5[current_Chk_point].transform.position) < 8f)
+            this.gameObject.transform.LookAt(Targets6[current_Chk_point].transform.position);
+            if (Vector3.Distance(this.gameObject.transform.position, Targets6[current_Chk_point].transform.position) < 8f)
             {
                 current_Chk_point++;
-                if (current_Chk_point == Targets5.Length)
+                if (current_Chk_point == Targets6.Length)
                 {
                     current_Chk_point--;
                 }

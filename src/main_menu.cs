@@ -39,13 +39,13 @@ public class main_menu : MonoBehaviour {
 	}
 	public void OnSteering()
 	{
-		// Stores 0, which Update maps to button steering.
-		PlayerPrefs.SetInt ("steering_option", 0);
+		// Stores 1, which Update maps to the steering wheel.
+		PlayerPrefs.SetInt ("steering_option", 1);
 	}
 	public void Onbutton()
 	{
-		// Stores 1, which Update maps to the steering wheel.
-		PlayerPrefs.SetInt ("steering_option", 1);
+		// Stores 0, which Update maps to button steering.
+		PlayerPrefs.SetInt ("steering_option", 0);
 	}
 
 	public GameObject streeing_active;

@@ -12,19 +12,19 @@ public class timer_1 : MonoBehaviour {
 		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
 
 		adbool1 = true;
-		// Starting seconds by "offroad": 0 gives 70, 1 gives 155, 2 and 3 give 130, and any other
+		// Starting seconds by "mode": 0 gives 70, 1 gives 155, 2 and 3 give 130, and any other
 		// value gives 140.
-		if (PlayerPrefs.GetInt ("offroad") == 0) {
+		if (PlayerPrefs.GetInt ("mode") == 0) {
 			time_remaining = 70;
 
-		} else if (PlayerPrefs.GetInt ("offroad") == 1) {
+		} else if (PlayerPrefs.GetInt ("mode") == 1) {
 			time_remaining = 155;
-		} else if (PlayerPrefs.GetInt ("offroad") == 2) {
+		} else if (PlayerPrefs.GetInt ("mode") == 2) {
 			time_remaining = 130;
-		} else if (PlayerPrefs.GetInt ("offroad") == 3) {
+		} else if (PlayerPrefs.GetInt ("mode") == 3) {
 			time_remaining = 130;
 
-		} else if (PlayerPrefs.GetInt ("offroad") == 4) {
+		} else if (PlayerPrefs.GetInt ("mode") == 4) {
 			time_remaining = 140;
 
 		} else {
