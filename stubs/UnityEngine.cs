@@ -79,7 +79,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         internal override bool Gone => destroyed || !gameObject;
-        public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 
     public class MonoBehaviour : Component
@@ -206,7 +205,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static float Distance(Vector3 a, Vector3 b) => N.Vector3.Distance(a, b);
-        public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
     }
 
     public struct Quaternion

@@ -35,8 +35,6 @@ static class Game
 
     public static void Touch(string a, string b) => Obj(a).SendMessage("OnTriggerEnter", new Collider(Obj(b)));
 
-    public static void Move(string name, float x, float y, float z) => Obj(name).transform.position = new Vector3(x, y, z);
-
     public static float Facing(string name) => Obj(name).transform.eulerAngles.y;
 
     /// <summary>What the player's log got while the action ran.</summary>

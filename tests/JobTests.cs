@@ -195,20 +195,17 @@ public class JobTests
     public void Navigation_the_arrow_steps_along_the_route_and_holds_at_the_last_checkpoint()
     {
         Load(1);
-        Engine.Frame();
         Assert.Equal(0f, Facing("police_car_arrow"), 2);
-        Move("police_car", 0, 0, 25);
-        Engine.Run(0.04f);
-        Assert.Equal(80.54f, Facing("police_car_arrow"), 2);
-        Move("police_car", 30, 0, 25);
-        Engine.Run(0.04f);
-        Assert.Equal(0f, Facing("police_car_arrow"), 2);
-        Move("police_car", 25, 0, 55);
-        Engine.Run(0.04f);
-        Assert.Equal(45f, Facing("police_car_arrow"), 2);
-        Move("police_car", 30, 0, 50);
-        Engine.Run(0.04f);
-        Assert.Equal(0f, Facing("police_car_arrow"), 2);
+        float ArrowAt(float x, float z)
+        {
+            Obj("police_car").transform.position = new Vector3(x, 0, z);
+            Engine.Run(0.04f);
+            return Facing("police_car_arrow");
+        }
+        Assert.Equal(80.54f, ArrowAt(0, 25), 2);
+        Assert.Equal(0f, ArrowAt(30, 25), 2);
+        Assert.Equal(45f, ArrowAt(25, 55), 2);
+        Assert.Equal(0f, ArrowAt(30, 50), 2);
         var criminal = Obj("criminal_1").transform;
         Assert.Equal(360 + System.MathF.Atan2(-10, 440) * 180 / System.MathF.PI, criminal.eulerAngles.y, 2);
     }
