@@ -53,8 +53,9 @@ static void Run(string[] words)
                     .Invoke(script, words.Length > 3 ? new object[] { int.Parse(words[3]) } : null);
             return;
         case "hit":
-            Active(words[1]).SendMessage("OnCollisionEnter", new Collision(Active(words[2])));
-            Active(words[2]).SendMessage("OnCollisionEnter", new Collision(Active(words[1])));
+            GameObject hitter = Active(words[1]), hit = Active(words[2]);
+            hitter.SendMessage("OnCollisionEnter", new Collision(hit));
+            hit.SendMessage("OnCollisionEnter", new Collision(hitter));
             return;
         case "touch":
             GameObject a = Active(words[1]), b = Active(words[2]);

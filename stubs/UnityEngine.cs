@@ -183,14 +183,16 @@ namespace UnityEngine
 
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
-            var turn = new Quaternion(N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis), angle * MathF.PI / 180));
-            position = point + turn * (position - point);
-            rotation = new Quaternion(turn.q * rotation.q);
+            var turn = Turn(axis, angle);
+            position = point + new Quaternion(turn) * (position - point);
+            rotation = new Quaternion(turn * rotation.q);
         }
 
         /// <summary>Turns by angle degrees about axis in local space.</summary>
         public void Rotate(Vector3 axis, float angle) =>
-            rotation = new Quaternion(rotation.q * N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis), angle * MathF.PI / 180));
+            rotation = new Quaternion(rotation.q * Turn(axis, angle));
+
+        static N.Quaternion Turn(Vector3 axis, float degrees) => N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis), degrees * MathF.PI / 180);
     }
 
     public struct Vector3
