@@ -36,7 +36,8 @@ public class FCP_panal : MonoBehaviour
             // 0.01 rather than 0 runs the game at 1% speed while the panel is open.
             Time.timeScale = 0.01f;
             fail.SetActive(true);
-            admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.TOP_RIGHT, 0, "add");
+            if (PlayerPrefs.GetInt("ADSUNLOCK") != 1)
+                admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.TOP_RIGHT, 0, "add");
             fail_panal = false;
             Time.timeScale = 0.01f;
         }
@@ -61,7 +62,8 @@ public class FCP_panal : MonoBehaviour
                
             }
             print("yes triger");
-            admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.TOP_RIGHT, 0, "add");
+            if (PlayerPrefs.GetInt("ADSUNLOCK") != 1)
+                admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.TOP_RIGHT, 0, "add");
             complete.SetActive(true);
            
             Time.timeScale = 0.01f;

@@ -172,7 +172,8 @@ public class car_selction_script : MonoBehaviour
 
 
         // A custom 400x70 banner, removed again by back() and the next car_select.
-        admob.Admob.Instance().showBannerRelative(new admob.AdSize(400, 70), admob.AdPosition.BOTTOM_CENTER, 0, "smart_banner");
+        if (PlayerPrefs.GetInt("ADSUNLOCK") != 1)
+            admob.Admob.Instance().showBannerRelative(new admob.AdSize(400, 70), admob.AdPosition.BOTTOM_CENTER, 0, "smart_banner");
     }
 
     public void back()

@@ -35,7 +35,7 @@ public class for_fail_panal : MonoBehaviour
 
                 // Fallback order here is Heyzap, then Unity Ads, then StartApp. This is the
                 // reverse of the first two in canvas_script.pause_button.
-                if (adbool1)
+                if (PlayerPrefs.GetInt("ADSUNLOCK") != 1 && adbool1)
                 {
                    
 

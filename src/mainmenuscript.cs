@@ -63,7 +63,8 @@ public class mainmenuscript : MonoBehaviour {
 		admob.Admob.Instance ().removeNativeBanner ("mainmenu");
 		admob.Admob.Instance().removeBanner("add");
 		admob.Admob.Instance().removeBanner("adds");
-		admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.TOP_RIGHT, 0,"add");
+		if (PlayerPrefs.GetInt ("ADSUNLOCK") != 1)
+			admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.TOP_RIGHT, 0,"add");
 	}
 
 
@@ -83,7 +84,8 @@ public void play()
 		main_menu.SetActive (false);
 		car_selectio.SetActive (true);
 		// select_level removes this "smart_banner" label when a level is chosen.
-		admob.Admob.Instance().showBannerRelative(new admob.AdSize(400,70), admob.AdPosition.BOTTOM_CENTER, 0,"smart_banner");
+		if (PlayerPrefs.GetInt ("ADSUNLOCK") != 1)
+			admob.Admob.Instance().showBannerRelative(new admob.AdSize(400,70), admob.AdPosition.BOTTOM_CENTER, 0,"smart_banner");
 	}
 	public void setting()
 	{

@@ -39,11 +39,12 @@ public class timer_1 : MonoBehaviour {
 		// The cast truncates toward zero, so the display reads 0 from 0.99 down to -0.99.
 		timer.text = ((int)time_remaining).ToString();
 		if (time_remaining < 0) {
-			admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.BOTTOM_RIGHT, 0,"add");
+			if (PlayerPrefs.GetInt ("ADSUNLOCK") != 1)
+				admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.BOTTOM_RIGHT, 0,"add");
 			FCP_panal.fail_panal = true;
 			// Past zero the banner and fail flag are set every frame. adbool1 limits the
 			// full-screen ad to one, tried in the order Heyzap, Unity Ads, StartApp.
-			if (adbool1) {
+			if (PlayerPrefs.GetInt ("ADSUNLOCK") != 1 && adbool1) {
 			
 			if (Heyzap.HZInterstitialAd.isAvailable ()) {
 					Heyzap.HZInterstitialAd.Show ();

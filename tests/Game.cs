@@ -9,7 +9,7 @@ using Xunit;
 /// <summary>Loads a scene through the example's builders and the stand-in's frame loop.</summary>
 static class Game
 {
-    static readonly string[] Keys = { "mode", "current_index", "score", "player_level", "green", "steering_option" };
+    static readonly string[] Keys = { "mode", "current_index", "score", "player_level", "green", "steering_option", "ADSUNLOCK" };
 
     /// <summary>As at a fresh launch: saved progress as given (the rest 0), then the scene loaded
     /// and started.</summary>

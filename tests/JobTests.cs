@@ -9,6 +9,9 @@ public class JobTests
 {
     static int Count(string log, string line) => Regex.Matches(log, Regex.Escape(line)).Count;
 
+    /// <summary>The end of every line the ad stand-ins log.</summary>
+    const string Ad = "(no ad network here)";
+
     [Fact]
     public void Menu_start_fills_the_loading_bar_then_shows_the_main_menu_at_4_seconds()
     {
@@ -19,6 +22,8 @@ public class JobTests
         Engine.Run(0.1f);
         Assert.True(Shown("main_menu"));
         Assert.False(Shown("loading"));
+        Load(0, ("ADSUNLOCK", 1));
+        Assert.DoesNotContain(Ad, Log(() => { Engine.Run(4); Script<mainmenuscript>().play(); }));
     }
 
     [Fact]
@@ -93,6 +98,10 @@ public class JobTests
         cars.back();
         Assert.True(Shown("main_menu"));
         Assert.False(Shown("car_selection"));
+        Load(0, ("ADSUNLOCK", 1));
+        Engine.Run(4);
+        Script<mainmenuscript>().play();
+        Assert.DoesNotContain(Ad, Log(() => { Script<car_selction_script>().car_select(); Engine.Run(4); }));
     }
 
     [Fact]
@@ -144,6 +153,8 @@ public class JobTests
         Assert.True(Shown("fail_panel"));
         Assert.Equal(0.01f, Time.timeScale);
         Assert.Equal(1, Count(log, "StartApp: interstitial"));
+        Load(1, ("ADSUNLOCK", 1));
+        Assert.DoesNotContain(Ad, Log(() => Engine.Run(70.5f)));
     }
 
     [Fact]
@@ -189,6 +200,8 @@ public class JobTests
         Engine.Run(100);
         Assert.False(target);
         Assert.False(Shown("OilExplosion"));
+        Load(1, ("ADSUNLOCK", 1));
+        Assert.DoesNotContain(Ad, Log(() => { Hit("second_target", "police_car"); Engine.Run(3); Engine.Frame(); }));
     }
 
     [Fact]
@@ -219,6 +232,8 @@ public class JobTests
         Assert.Equal(0.01f, Time.timeScale);
         Assert.Equal(1, Count(log, "StartApp: interstitial"));
         Assert.False(Shown("criminal_1"));
+        Load(1, ("ADSUNLOCK", 1));
+        Assert.DoesNotContain(Ad, Log(() => { Touch("criminal_1", "Finish"); Engine.Frame(); }));
     }
 
     [Fact]
