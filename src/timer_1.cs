@@ -42,8 +42,8 @@ public class timer_1 : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("ADSUNLOCK") != 1)
 				admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.BOTTOM_RIGHT, 0,"add");
 			FCP_panal.fail_panal = true;
-			// Past zero the banner and fail flag are set every frame. adbool1 limits the
-			// full-screen ad to one, tried in the order Heyzap, Unity Ads, StartApp.
+			// Past zero the fail flag, and the banner while ADSUNLOCK is not 1, are set every frame.
+			// adbool1 limits the full-screen ad to one, tried in the order Heyzap, Unity Ads, StartApp.
 			if (PlayerPrefs.GetInt ("ADSUNLOCK") != 1 && adbool1) {
 			
 			if (Heyzap.HZInterstitialAd.isAvailable ()) {
