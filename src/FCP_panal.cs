@@ -14,7 +14,7 @@ public class FCP_panal : MonoBehaviour
     public static bool pause_panal;
     public Text score_text;
 
-    int scoreeee;
+    int score;
     GameObject car;
     int obj;
     void Start()
@@ -29,8 +29,8 @@ public class FCP_panal : MonoBehaviour
 
     void Update()
     {
-        scoreeee = PlayerPrefs.GetInt("score");
-        score_text.text = scoreeee.ToString();
+        score = PlayerPrefs.GetInt("score");
+        score_text.text = score.ToString();
         if (fail_panal)
         {
             // 0.01 rather than 0 runs the game at 1% speed while the panel is open.

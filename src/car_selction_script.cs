@@ -22,7 +22,7 @@ public class car_selction_script : MonoBehaviour
 
     public GameObject price;
 
-    int scoreeee;
+    int score;
     public UnityEngine.UI.Text score_text;
 
     public UnityEngine.UI.Image loading_image;
@@ -56,15 +56,15 @@ public class car_selction_script : MonoBehaviour
     {
         // The saved score is read every frame, so the lock state follows any change to "score" at
         // once.
-        scoreeee = PlayerPrefs.GetInt("score");
-        score_text.text = scoreeee.ToString();
+        score = PlayerPrefs.GetInt("score");
+        score_text.text = score.ToString();
 
         if (prado.activeInHierarchy)
         {
 
             // Unlocks at 500 or more, so 499 stays locked and 500 opens. Every other car is always
             // selectable.
-            if (scoreeee == 500 || scoreeee > 500)
+            if (score == 500 || score > 500)
             {
                 lock1.SetActive(false);
                 price.SetActive(false);
