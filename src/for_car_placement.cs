@@ -31,13 +31,13 @@ public class for_car_placement : MonoBehaviour
 
 
         // The index must follow the same car order as car_selction_script's cars array.
-        int shds = PlayerPrefs.GetInt("current_index");
+        int car_index = PlayerPrefs.GetInt("current_index");
 
 
-        cars[shds].SetActive(true);
+        cars[car_index].SetActive(true);
 
-        cars[shds].transform.position = start_points[posi].transform.position;
-        cars[shds].transform.rotation = start_points[posi].transform.rotation;
+        cars[car_index].transform.position = start_points[posi].transform.position;
+        cars[car_index].transform.rotation = start_points[posi].transform.rotation;
     }
 
     // Update is called once per frame
