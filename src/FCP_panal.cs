@@ -16,7 +16,7 @@ public class FCP_panal : MonoBehaviour
 
     int score;
     GameObject car;
-    int obj;
+    int player_level;
     void Start()
     {
         // Static fields keep their values across scene loads, so they are reset here.
@@ -46,14 +46,14 @@ public class FCP_panal : MonoBehaviour
         {
             // Cleared first so level and score rise only once per completion.
             complete_panal = false;
-            print(" the value of level now player_level ==" + obj);
+            print(" the value of level now player_level ==" + player_level);
             PlayerPrefs.SetInt("player_level", PlayerPrefs.GetInt("player_level") + 1);
-            obj = PlayerPrefs.GetInt("player_level");
-            print(" the value of level after increment" + obj);
+            player_level = PlayerPrefs.GetInt("player_level");
+            print(" the value of level after increment" + player_level);
             // "green" only rises: when green is 5 and player_level becomes 3, green stays 5.
-            if (PlayerPrefs.GetInt("green") < obj)
+            if (PlayerPrefs.GetInt("green") < player_level)
             {
-                PlayerPrefs.SetInt("green", obj);
+                PlayerPrefs.SetInt("green", player_level);
                 print("yes condition is executing");
             }
            

@@ -3,7 +3,7 @@ using UnityEngine;
 public class second_count : MonoBehaviour {
 	private GameObject level_manager;
 	private int  count;
-	private int obj;
+	private int hits;
 	public GameObject bar;
 
 	// Use this for initialization
@@ -27,11 +27,11 @@ public class second_count : MonoBehaviour {
 			// complete fires at 3 s, before the object destroys itself at 4 s. Pending Invoke
 			// calls on a destroyed object never run.
 			Invoke ("complete", 3);
-			obj = obj+1;
+			hits = hits+1;
 
 			// "green" only ever rises, so it keeps the highest count reached.
-			if (PlayerPrefs.GetInt ("green") < obj) {
-				PlayerPrefs.SetInt ("green", obj);
+			if (PlayerPrefs.GetInt ("green") < hits) {
+				PlayerPrefs.SetInt ("green", hits);
 			}
 		}
 	}
