@@ -16,13 +16,13 @@ public class coun : MonoBehaviour
     public static bool one_car_destroy;
 
 
-    bool yes;
+    bool exploding;
 
     // Use this for initialization
     void Start()
     {
 
-        yes = false;
+        exploding = false;
         one_car_destroy = false;
 
         // GameObject.Find only returns active objects, so "OilExplosion" must be active when this
@@ -35,7 +35,7 @@ public class coun : MonoBehaviour
     void Update()
     {
 
-        if (yes)
+        if (exploding)
         {
             partical.SetActive(true);
             partical.transform.position = this.transform.position;
@@ -60,7 +60,7 @@ public class coun : MonoBehaviour
             {
                 one_car_destroy = true;
 
-                yes = true;
+                exploding = true;
                 Invoke("for_destroy", 3);
             }
         }
