@@ -12,7 +12,7 @@ public class anim : MonoBehaviour
 
     private int size;
 
-    private GameObject carprado;
+    private GameObject player_car;
 
     public static bool for_camerah;
 
@@ -24,8 +24,8 @@ public class anim : MonoBehaviour
     {
         // Static flags outlive scene reloads, so each level start clears them.
         only_for_complete = false;
-        carprado = GameObject.FindGameObjectWithTag("Player");
-        point = carprado.transform.position;
+        player_car = GameObject.FindGameObjectWithTag("Player");
+        point = player_car.transform.position;
         size = car.Length;
         for_camerah = false;
         Time.timeScale = 1f;
@@ -43,7 +43,7 @@ public class anim : MonoBehaviour
         {
             // Turns 40 degrees per second around world up through the player, so one lap takes 9
             // seconds.
-            maincam.transform.RotateAround(carprado.transform.position, Vector3.up, Time.deltaTime * 40f);
+            maincam.transform.RotateAround(player_car.transform.position, Vector3.up, Time.deltaTime * 40f);
         }
         if (coun.one_car_destroy)
         {
