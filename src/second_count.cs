@@ -21,7 +21,6 @@ public class second_count : MonoBehaviour {
 		{
 			bar.transform.localScale = new Vector3 (bar.transform.localScale.x - .5f, bar.transform.localScale.y, bar.transform.localScale.z);
 			partical.SetActive (true);
-            partical.transform.position = transform.position;
 			partical.transform.position = transform.position;
 			Invoke ("for_destroy", 4);
 			// complete fires at 3 s, before the object destroys itself at 4 s. Pending Invoke
