@@ -56,11 +56,7 @@ public class FCP_panal : MonoBehaviour
                 PlayerPrefs.SetInt("green", player_level);
                 print("yes condition is executing");
             }
-           
-            {
-                PlayerPrefs.SetInt("score", PlayerPrefs.GetInt("score") + 100);
-               
-            }
+            PlayerPrefs.SetInt("score", PlayerPrefs.GetInt("score") + 100);
             print("yes triger");
             if (PlayerPrefs.GetInt("ADSUNLOCK") != 1)
                 admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.TOP_RIGHT, 0, "add");
