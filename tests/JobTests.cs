@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-/// <summary>One test a job of design.md, as a player would see it.</summary>
+/// <summary>One test for each thing the game does, as a player would see it.</summary>
 public class JobTests
 {
     static int Count(string log, string line) => Regex.Matches(log, Regex.Escape(line)).Count;
